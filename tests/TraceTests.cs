@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 
 using log4net;
@@ -22,7 +23,7 @@ namespace SpExec.Recorder.Extended.UI.Wpf.Tests
             Hierarchy repository = (Hierarchy)LogManager.GetRepository(typeof(SequencedRecordingVM).Assembly);
             MemoryAppender appender = new MemoryAppender();
             BasicConfigurator.Configure(repository, appender);
-            string library = typeof(SequencedRecordingVM).Assembly.GetName().Name;
+            String library = typeof(SequencedRecordingVM).Assembly.GetName().Name;
 
             repository.Root.Level = Level.Debug;
             new SequencedRecordingVM(new SpeechExecDictation());
