@@ -75,9 +75,9 @@ namespace SpExec.Recorder.Extended.UI.Wpf.ViewModels
 
 
         #region expression change properties
-        private static readonly System.ComponentModel.PropertyChangedEventArgs _FoldersChangedArgs = _FoldersChangedArgs = ObservableObject.CreateArgs<DestinationFolderVM>(o => o.Folders);
+        private static readonly System.ComponentModel.PropertyChangedEventArgs _FoldersChangedArgs = ObservableObject.CreateArgs<DestinationFolderVM>(o => o.Folders);
 
-        private static readonly System.ComponentModel.PropertyChangedEventArgs _SelectedFolderChangedArgs = _SelectedFolderChangedArgs = ObservableObject.CreateArgs<DestinationFolderVM>(o => o.SelectedFolder);
+        private static readonly System.ComponentModel.PropertyChangedEventArgs _SelectedFolderChangedArgs = ObservableObject.CreateArgs<DestinationFolderVM>(o => o.SelectedFolder);
         #endregion
         #endregion
     }

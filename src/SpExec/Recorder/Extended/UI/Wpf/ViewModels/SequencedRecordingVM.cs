@@ -282,17 +282,17 @@ namespace SpExec.Recorder.Extended.UI.Wpf.ViewModels
 
         #region change expressions
 
-        private static readonly PropertyChangedEventArgs _ActualDictationPartLengthChangedArgs = _ActualDictationPartLengthChangedArgs = ObservableObject.CreateArgs<SequencedRecordingVM>(o => o.ActualDictationPartLength);
+        private static readonly PropertyChangedEventArgs _ActualDictationPartLengthChangedArgs = ObservableObject.CreateArgs<SequencedRecordingVM>(o => o.ActualDictationPartLength);
 
-        private static readonly PropertyChangedEventArgs _SecondsBeforeNewSequenceChangedArgs = _SecondsBeforeNewSequenceChangedArgs = ObservableObject.CreateArgs<SequencedRecordingVM>(o => o.SecondsBeforeNewSequence);
+        private static readonly PropertyChangedEventArgs _SecondsBeforeNewSequenceChangedArgs = ObservableObject.CreateArgs<SequencedRecordingVM>(o => o.SecondsBeforeNewSequence);
 
-        private static readonly PropertyChangedEventArgs _TotalLengthOfDictationChangedArgs = _TotalLengthOfDictationChangedArgs = ObservableObject.CreateArgs<SequencedRecordingVM>(o => o.TotalLengthOfDictation);
+        private static readonly PropertyChangedEventArgs _TotalLengthOfDictationChangedArgs = ObservableObject.CreateArgs<SequencedRecordingVM>(o => o.TotalLengthOfDictation);
 
-        private static readonly PropertyChangedEventArgs _TotalLengthOfDictationFormattedChangedArgs = _TotalLengthOfDictationFormattedChangedArgs = ObservableObject.CreateArgs<SequencedRecordingVM>(o => o.TotalLengthOfDictationFormatted);
+        private static readonly PropertyChangedEventArgs _TotalLengthOfDictationFormattedChangedArgs = ObservableObject.CreateArgs<SequencedRecordingVM>(o => o.TotalLengthOfDictationFormatted);
 
-        private static readonly PropertyChangedEventArgs _NumberOfSequencesChangedArgs = _NumberOfSequencesChangedArgs = ObservableObject.CreateArgs<SequencedRecordingVM>(o => o.NumberOfSequences);
+        private static readonly PropertyChangedEventArgs _NumberOfSequencesChangedArgs = ObservableObject.CreateArgs<SequencedRecordingVM>(o => o.NumberOfSequences);
 
-        private static readonly PropertyChangedEventArgs _IsNewSequenceDictationWarningVisibleChangedArgs = _IsNewSequenceDictationWarningVisibleChangedArgs = ObservableObject.CreateArgs<SequencedRecordingVM>(o => o.IsNewSequenceDictationWarningVisible);
+        private static readonly PropertyChangedEventArgs _IsNewSequenceDictationWarningVisibleChangedArgs = ObservableObject.CreateArgs<SequencedRecordingVM>(o => o.IsNewSequenceDictationWarningVisible);
         #endregion
     }
 }
