@@ -22,9 +22,7 @@ namespace Zentevik.GALNENIA.SpeechExec
         /// </summary>
         static Trace()
         {
-            Assembly myAssembly = typeof(Trace).Assembly;
-            AssemblyName myName = myAssembly.GetName();
-            ModuleLogger = Logger.GetLogger(myName.Name);
+            ModuleLogger = Logger.GetLogger(typeof(Trace).Assembly.GetName().Name);
             try
             {
                 Assembly entryAssembly = Assembly.GetEntryAssembly();
