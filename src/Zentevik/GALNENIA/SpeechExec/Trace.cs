@@ -185,7 +185,7 @@ namespace Zentevik.GALNENIA.SpeechExec
                 }
                 catch
                 {
-                    // do not distrurb program execution because of logging
+                    // do not disturb program execution because of logging
                 }
             }
         }

@@ -17,7 +17,7 @@ namespace SpExec.Recorder.Extended.UI.Wpf.ViewModels
     {
         #region PROPERTIES
 
-        #region IMPLEMENTATION PROPRTY
+        #region IMPLEMENTATION PROPERTY
 
         private List<StringListItem> _Folders;
         public virtual List<StringListItem> Folders
